@@ -320,7 +320,7 @@ namespace OpenSource_LANLAFEN_A02
             else if (g_Src_SelectedIndex == 1)                                          /*来源于Demo数据*/
             {
                 // The demo value is read at DemoCnt before the increment; the phase below reads
-                // the incremented index.
+                // that same entry.
                 Data_X = Demo_chADataArray[DemoCnt];
                 Data_Y = Demo_chBDataArray[DemoCnt] + m_RandomY;
                 // Once DemoCnt reaches 99 it stays there and every later tick returns here, so
@@ -332,7 +332,7 @@ namespace OpenSource_LANLAFEN_A02
                 }
                 if (m_bPhase)
                 {
-                    g_PhaseDataArray[iCnt] = Demo_PhaseArray[DemoCnt] + m_RandomP - m_phaseCompensa_para;
+                    g_PhaseDataArray[iCnt] = Demo_PhaseArray[DemoCnt - 1] + m_RandomP - m_phaseCompensa_para;
                     if (g_PhaseDataArray[iCnt] < 0)
                     {
                         g_PhaseDataArray[iCnt] = 0;
@@ -367,7 +367,7 @@ namespace OpenSource_LANLAFEN_A02
                 m_structFiltDataSet[FiltDatSetIDX].XLOGdataFilt[0] = g_chADataArrayLog[0];
                 m_structFiltDataSet[FiltDatSetIDX].YdataFilt[0] = Data_Y;
                 m_structFiltDataSet[FiltDatSetIDX].YLOGdataFilt[0] = g_chBDataArrayLog[0];
-                m_structFiltDataSet[FiltDatSetIDX].PhasedataFilt[0] = GetData(2) - m_phaseCompensa_para;
+                m_structFiltDataSet[FiltDatSetIDX].PhasedataFilt[0] = g_PhaseDataArray[iCnt];
 
                 if (m_structFiltDataSet[FiltDatSetIDX].PhasedataFilt[0] < 0)
                 {
