@@ -55,7 +55,7 @@ namespace OpenSource_LANLAFEN_A02
             }
             catch (Exception)
             {
-                m_Port = null;
+                // The live source stays empty; the demo still works.
             }
         }
 
