@@ -135,6 +135,8 @@ namespace OpenSource_LANLAFEN_A02
             autoTimer = new System.Timers.Timer(200);
             autoTimer.Elapsed += new System.Timers.ElapsedEventHandler(autoHandler);//&#21040;&#36798;&#26102;&#38388;&#30340;&#26102;&#20505;&#25191;&#34892;&#20107;&#20214;   
             autoTimer.AutoReset = false;//&#35774;&#32622;&#26159;&#25191;&#34892;&#19968;&#27425;&#65288;false&#65289;&#36824;&#26159;&#19968;&#30452;&#25191;&#34892;&#65288;true&#65289;   
+            // Ticks run on the UI thread, one at a time, between clicks and paints.
+            autoTimer.SynchronizingObject = this;
             autoTimer.Enabled = false;//&#26159;&#21542;&#25191;&#34892;&#20107;&#20214;&#65288;&#23454;&#38469;&#19978;&#26159;&#21542;&#35302;&#21457;elapsed&#20107;&#20214;&#65289;
             but_StartDevice.Text = "Start";
 
@@ -279,7 +281,7 @@ namespace OpenSource_LANLAFEN_A02
                     {
                         Data_Y = GetData(16);
                     }
-                    else
+                    else if (y_Axis_Index < 100)
                     {
                         Data_Y = GetData(24);
                     }
@@ -502,13 +504,13 @@ namespace OpenSource_LANLAFEN_A02
         /// <summary>
         /// Appends the most recent sample, at iCnt minus 1, to the active set if its X lies beyond
         /// the last stored X, so a pause keeps the final reading even when it did not cross a grid
-        /// interval. Needs at least two samples.
+        /// interval. When the set is full the last slot is overwritten. Needs at least two samples.
         /// </summary>
         public void AddCurrentPoint2LastFilteredSet()
         {
             if (iCnt > 1 && g_chADataArray[iCnt - 1] > m_structFiltDataSet[FiltDatSetIDX].XdataFilt[m_structFiltDataSet[FiltDatSetIDX].CurrentIdx])
             {
-                int CNIdx = m_structFiltDataSet[FiltDatSetIDX].CurrentIdx + 1;
+                int CNIdx = Math.Min(m_structFiltDataSet[FiltDatSetIDX].CurrentIdx + 1, FilteredDataMaxNum - 1);
                 m_structFiltDataSet[FiltDatSetIDX].CurrentIdx = CNIdx;
                 m_structFiltDataSet[FiltDatSetIDX].XdataFilt[CNIdx] = g_chADataArray[iCnt - 1];
                 m_structFiltDataSet[FiltDatSetIDX].XLOGdataFilt[CNIdx] = g_chADataArrayLog[iCnt - 1];
@@ -607,6 +609,7 @@ namespace OpenSource_LANLAFEN_A02
 
                 g.DrawLine(pen, p_x1, p_y1, p_x1 + interval, p_y2);
             }
+            pen.Dispose();
 
         }
 
@@ -647,6 +650,7 @@ namespace OpenSource_LANLAFEN_A02
 
                 g.DrawLine(pen, p_x1, p_y1, p_x1 + interval, p_y2);
             }
+            pen.Dispose();
 
         }
 

@@ -44,6 +44,21 @@ public class FormTests
             Assert.Equal("Start", f.but_StartDevice.Text);
             Assert.True(f.but_nail.Enabled && f.butt_SaveFiles.Enabled);
         }
+        using (Form1 f = Open(0))
+        {
+            for (int i = 1; i <= 100; i++)
+            {
+                f.DeviceLine(string.Format(CultureInfo.InvariantCulture, "{0},0,0,1,0,0,0,0,2", 1 + i / 1000.0));
+                Tick(f, 1);
+            }
+            f.pictureBox_XY.DrawToBitmap(new Bitmap(100, 100), new Rectangle(0, 0, 100, 100));
+            f.DeviceLine("1.5,0,0,1,0,0,0,0,2");
+            Tick(f, 1);
+            f.but_StartDevice.PerformClick();
+            f.but_StartDevice.PerformClick();
+            Assert.Equal(99, f.m_structFiltDataSet[0].CurrentIdx);
+            Assert.Equal(1.5, f.m_structFiltDataSet[0].XdataFilt[99]);
+        }
     }
 
     [Fact]
