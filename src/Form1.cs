@@ -572,34 +572,34 @@ namespace OpenSource_LANLAFEN_A02
             Pen pen = new Pen(Color.Black, 1);
             float p_x1 = 0;
             float p_y1 = 0, p_y2 = 0;
-            int piture_w = pictureBox_chA.Width, piture_h = pictureBox_chA.Height;
+            int picture_w = pictureBox_chA.Width, picture_h = pictureBox_chA.Height;
             // Only the first 1000 samples are drawn, across the full width.
             int iMax_Cnt = 500 * 2;
             int io_x = 0;
             int io_y = 0;
-            float interval = (float)piture_w / (float)iMax_Cnt;
-            float y_Mut = (float)(Max_X - Min_X);
-            float y_Min = 0;
+            float interval = (float)picture_w / iMax_Cnt;
+            float y_Range = (float)(Max_X - Min_X);
+            float y_Scale = 0;
 
             // A zero X range gives scale 0, which puts every point on the bottom edge instead of
             // dividing by zero.
-            if (y_Mut == 0)
+            if (y_Range == 0)
             {
-                y_Min = 0;
+                y_Scale = 0;
             }
             else
             {
                 // Pixels per unit: height 200 over range 0.01 to 100 gives about 2 pixels per
                 // unit.
-                y_Min = (float)piture_h / (float)(Max_X - Min_X);
+                y_Scale = picture_h / (float)(Max_X - Min_X);
             }
 
             for (int i = 0; i < iMax_Cnt - 1; i++)
             {
                 p_x1 = io_x + i * interval;
                 // Higher values go up; values outside Min_X..Max_X fall outside the box.
-                p_y1 = io_y + piture_h - (float)((g_chADataArray[i] - Min_X) * y_Min);
-                p_y2 = io_y + piture_h - (float)((g_chADataArray[i + 1] - Min_X) * y_Min);
+                p_y1 = io_y + picture_h - (float)((g_chADataArray[i] - Min_X) * y_Scale);
+                p_y2 = io_y + picture_h - (float)((g_chADataArray[i + 1] - Min_X) * y_Scale);
 
                 // NaN samples break the line rather than reaching DrawLine.
                 if ((float.IsNaN(p_y1)) || (float.IsNaN(p_y2)))
@@ -619,29 +619,29 @@ namespace OpenSource_LANLAFEN_A02
             Pen pen = new Pen(Color.DarkGray, 1);
             float p_x1 = 0;
             float p_y1 = 0, p_y2 = 0;
-            int piture_w = pictureBox1_chB.Width, piture_h = pictureBox1_chB.Height;
+            int picture_w = pictureBox1_chB.Width, picture_h = pictureBox1_chB.Height;
             int iMax_Cnt = 500 * 2;
             int io_x = 0;
             int io_y = 0;
-            float interval = (float)piture_w / (float)iMax_Cnt;
+            float interval = (float)picture_w / iMax_Cnt;
             // Same mapping as chA but against the Y range Min_Y..Max_Y.
-            float y_Mut = 1.0f;    /* 定义为标称浮点数，保证即使会越界也可以允许不充满量程 */
-            float y_Min = (float)(Max_Y - Min_Y);
+            float y_Scale = 1.0f;    /* 定义为标称浮点数，保证即使会越界也可以允许不充满量程 */
+            float y_Range = (float)(Max_Y - Min_Y);
 
-            if (y_Min == 0)
+            if (y_Range == 0)
             {
-                y_Mut = 0;
+                y_Scale = 0;
             }
             else
             {
-                y_Mut = (float)piture_h / y_Min;
+                y_Scale = picture_h / y_Range;
             }
 
             for (int i = 0; i < iMax_Cnt - 1; i++)
             {
                 p_x1 = io_x + i * interval;
-                p_y1 = io_y + piture_h - (float)((g_chBDataArray[i] - Min_Y) * y_Mut);
-                p_y2 = io_y + piture_h - (float)((g_chBDataArray[i + 1] - Min_Y) * y_Mut);
+                p_y1 = io_y + picture_h - (float)((g_chBDataArray[i] - Min_Y) * y_Scale);
+                p_y2 = io_y + picture_h - (float)((g_chBDataArray[i + 1] - Min_Y) * y_Scale);
 
                 if ((float.IsNaN(p_y1)) || (float.IsNaN(p_y2)))
                 {
