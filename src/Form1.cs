@@ -210,7 +210,7 @@ namespace OpenSource_LANLAFEN_A02
                         // or left blank selects English.
                         if (str.Length >= 3)
                         {
-                            s = str[1].Trim(); s = str[2].Trim().ToLower();
+                            s = str[2].Trim().ToLower();
 
                             if (s.Equals("english") || string.IsNullOrEmpty(s))
                             {
@@ -224,9 +224,8 @@ namespace OpenSource_LANLAFEN_A02
                     sr.Close();
                     sr.Dispose();
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    ex.GetHashCode();
                     bylanguage = 1;
                 }
             }
@@ -533,7 +532,6 @@ namespace OpenSource_LANLAFEN_A02
 
                 autoTimer.Enabled = false; //添加这条语句解决“Pause按钮工作不正常的问题”
 
-                m_XAxisInfo.XAxisCNT = m_XAxisInfo.XAxisCNT;
                 DataValidate(iCnt);
                 AddCurrentPoint2LastFilteredSet();
                 pictureBox_XY.Invalidate();    /* XY图 */
