@@ -438,22 +438,22 @@ namespace OpenSource_LANLAFEN_A02
             int iCurrentIdx = 0;
             // Starts from the X of the last stored point, CurrentIdx being that point's slot
             // rather than a count.
-            double FIT_DATA = m_structFiltDataSet[FiltDatSetIDX].XdataFilt[m_structFiltDataSet[FiltDatSetIDX].CurrentIdx];
+            double x_Threshold = m_structFiltDataSet[FiltDatSetIDX].XdataFilt[m_structFiltDataSet[FiltDatSetIDX].CurrentIdx];
 
             // Raises the threshold to the upper edge of the X axis grid interval holding the last
             // stored X. With grid 1, 2, 5 and last X 1.5 the threshold is 2: a new X of 1.8 is not
             // stored, 2.1 is. If the last X is outside the grid the threshold stays at it.
             for (Vi = 0; Vi < m_XAxisInfo.XAxisCNT - 1; Vi++)
             {
-                if (FIT_DATA >= m_XAxisInfo.XAxis[Vi] && FIT_DATA < m_XAxisInfo.XAxis[Vi + 1])
+                if (x_Threshold >= m_XAxisInfo.XAxis[Vi] && x_Threshold < m_XAxisInfo.XAxis[Vi + 1])
                 {
-                    FIT_DATA = m_XAxisInfo.XAxis[Vi + 1];
+                    x_Threshold = m_XAxisInfo.XAxis[Vi + 1];
                     break;
                 }
             }
 
             // So at most one point is stored per grid interval and stored X only increases.
-            if (Data_X > FIT_DATA)
+            if (Data_X > x_Threshold)
             {
                 iCurrentIdx = m_structFiltDataSet[FiltDatSetIDX].CurrentIdx + 1;
                 // When the set is full the last slot is overwritten instead of advancing.
