@@ -589,7 +589,7 @@ namespace OpenSource_LANLAFEN_A02
             {
                 // Pixels per unit: height 200 over range 0.01 to 100 gives about 2 pixels per
                 // unit.
-                y_Scale = picture_h / (float)(Max_X - Min_X);
+                y_Scale = picture_h / y_Range;
             }
 
             for (int i = 0; i < iMax_Cnt - 1; i++)
